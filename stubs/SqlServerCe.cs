@@ -28,7 +28,7 @@ namespace System.Data.SqlServerCe
         protected override void ApplyParameterInfo(DbParameter parameter, DataRow row, StatementType type, bool where) => parameter.Size = -1;
         protected override string GetParameterName(int ordinal) => "@p" + ordinal;
         protected override string GetParameterName(string name) => "@" + name;
-        protected override string GetParameterPlaceholder(int ordinal) => "@p" + ordinal;
+        protected override string GetParameterPlaceholder(int ordinal) => GetParameterName(ordinal);
         protected override void SetRowUpdatingHandler(DbDataAdapter adapter)
         {
             if (adapter == DataAdapter)
